@@ -249,7 +249,7 @@ namespace Laughing_Coin_Flip
             bStopNext = false;
             currentFrame = 0;
             this.full_path = System.Reflection.Assembly.GetCallingAssembly().GetName().CodeBase;
-            this.directory_path = this.full_path.Substring(0, this.full_path.LastIndexOf("\\"));
+            this.directory_path = System.IO.Path.GetDirectoryName(new Uri(this.full_path).LocalPath);
 		}
         #endregion
 
