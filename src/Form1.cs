@@ -112,8 +112,8 @@ namespace Laughing_Coin_Flip
             if (dDuration <= 0)
                 dDuration = 1;
 
-            // With e.Y 20, pOldTop 108 and 100 ms this gives (20-108)*10000/100 = -8800.
-            dVelocity = (e.Y - pOldTop) * 10000 / dDuration;// pixels per sec
+            // With e.Y 20, pOldY 108 and 100 ms this gives (20-108)*10000/100 = -8800.
+            dVelocity = (e.Y - pOldY) * 10000 / dDuration;// pixels per sec
 
             // Only a fast upward release, below -1000, spins; slower or downward releases do
             // nothing. For -8800 the delay is 80 - 7800*60/18000 = 54 ms and the loop count is
@@ -239,8 +239,6 @@ namespace Laughing_Coin_Flip
         #region Constructor
         public AnimateCtl()
 		{
-            graphics = this.CreateGraphics();
-
             fTimer = new Timer();
             fThrowTimer = new Timer();
             fTimer.Tick += new EventHandler(timer1_Tick);
@@ -309,6 +307,10 @@ namespace Laughing_Coin_Flip
             this.frameCount = bitmap.Width / this.frameWidth;
             this.frameHeight = bitmap.Height;
             this.Size = new Size(frameWidth, frameHeight);
+            // Made here, once the control has its parent and size, so that the frames are drawn
+            // where they are seen.
+            if (graphics == null)
+                graphics = this.CreateGraphics();
 
             this.fTimer.Interval = DelayInterval;
 			// The control takes picCoin's exact place so the swap looks seamless, and picCoin
@@ -322,7 +324,7 @@ namespace Laughing_Coin_Flip
 			// SND_ASYNC returns at once, so the frame timer keeps running while the sound plays.
 			// The wav is read from the folder of the assembly that built this control.
 			if (bSound == true)
-				sndPlaySound(directory_path + @"\coinflip.wav", SoundFlags.SND_ASYNC);
+				sndPlaySound(System.IO.Path.Combine(directory_path, "coinflip.wav"), SoundFlags.SND_ASYNC);
         }
         #endregion
 
