@@ -189,19 +189,20 @@ namespace Laughing_Coin_Flip.Tests
 		{
 			Form1 form = Start();
 			frmAbout about = null;
+			PictureBox logo = null;
 			string text = null;
 			WhenOpen<frmAbout>(f =>
 			{
 				about = f;
-				PictureBox logo = Field<PictureBox>(f, "picCoinLogo");
-				int size = f.Width > 320 ? 140 : 70;
-				Assert.Equal(new Size(size, size), logo.Size);
-				Assert.Equal(new Size(size, size), logo.Image.Size);
+				logo = Field<PictureBox>(f, "picCoinLogo");
 				text = Field<Label>(f, "lblProgramName").Text + "|" + Field<Label>(f, "label1").Text + "|" + Field<Label>(f, "label3").Text;
 				Field<MenuItem>(f, "menuItem1").PerformClick();
 			});
 			Field<MenuItem>(form, "mnuAbout").PerformClick();
 
+			int size = about.Width > 320 ? 140 : 70;
+			Assert.Equal(new Size(size, size), logo.Size);
+			Assert.Equal(new Size(size, size), logo.Image.Size);
 			Assert.StartsWith("Laughing Coin Flip", text);
 			Assert.Contains("Jordan Avery", text);
 			Assert.Contains("heads or tails", text);
