@@ -55,6 +55,20 @@ namespace Laughing_Coin_Flip.Tests
 			timer.Enabled = true;
 		}
 
+		// Opens a dialog with Form1's menu item and, once it shows, closes it with its own Close item.
+		static T OpenAndClose<T>(Form1 form, string menuItem) where T : Form
+		{
+			T dialog = null;
+			WhenOpen<T>(f =>
+			{
+				dialog = f;
+				Field<MenuItem>(f, "menuItem1").PerformClick();
+			});
+			Field<MenuItem>(form, menuItem).PerformClick();
+			Assert.False(dialog.Visible);
+			return dialog;
+		}
+
 		// Pumps the message loop until the spin ends and picCoin shows again, calling each on the way.
 		static void Spin(PictureBox coin, Action each)
 		{
@@ -188,17 +202,9 @@ namespace Laughing_Coin_Flip.Tests
 		public void About_ShowsNameAuthorLogoAndDescription_AndCloseReturns()
 		{
 			Form1 form = Start();
-			frmAbout about = null;
-			PictureBox logo = null;
-			string text = null;
-			WhenOpen<frmAbout>(f =>
-			{
-				about = f;
-				logo = Field<PictureBox>(f, "picCoinLogo");
-				text = Field<Label>(f, "lblProgramName").Text + "|" + Field<Label>(f, "label1").Text + "|" + Field<Label>(f, "label3").Text;
-				Field<MenuItem>(f, "menuItem1").PerformClick();
-			});
-			Field<MenuItem>(form, "mnuAbout").PerformClick();
+			frmAbout about = OpenAndClose<frmAbout>(form, "mnuAbout");
+			PictureBox logo = Field<PictureBox>(about, "picCoinLogo");
+			string text = Field<Label>(about, "lblProgramName").Text + "|" + Field<Label>(about, "label1").Text + "|" + Field<Label>(about, "label3").Text;
 
 			int size = about.Width > 320 ? 140 : 70;
 			Assert.Equal(new Size(size, size), logo.Size);
@@ -206,7 +212,6 @@ namespace Laughing_Coin_Flip.Tests
 			Assert.StartsWith("Laughing Coin Flip", text);
 			Assert.Contains("Jordan Avery", text);
 			Assert.Contains("heads or tails", text);
-			Assert.False(about.Visible);
 			form.Close();
 		}
 
@@ -214,20 +219,11 @@ namespace Laughing_Coin_Flip.Tests
 		public void Help_ShowsHowToUseTheProgram_AndCloseReturns()
 		{
 			Form1 form = Start();
-			frmHelp help = null;
-			string text = null;
-			WhenOpen<frmHelp>(f =>
-			{
-				help = f;
-				text = Field<Label>(f, "lblHelp").Text;
-				Field<MenuItem>(f, "menuItem1").PerformClick();
-			});
-			Field<MenuItem>(form, "mnuHelp").PerformClick();
+			string text = Field<Label>(OpenAndClose<frmHelp>(form, "mnuHelp"), "lblHelp").Text;
 
 			Assert.Contains("Flip", text);
 			Assert.Contains("Sound", text);
 			Assert.Contains("Exit", text);
-			Assert.False(help.Visible);
 			form.Close();
 		}
 
