@@ -354,7 +354,7 @@ namespace Laughing_Coin_Flip
             {
                 if ((Top + step) < iThrowPos)
                 {
-                    Top += 10;
+                    Top += step;
                 }
                 else
                 {
