@@ -16,7 +16,7 @@ namespace Laughing_Coin_Flip
 		private void InitializeComponent()
 		{
 			this.mainMenu1 = new System.Windows.Forms.MainMenu();
-			this.About = new System.Windows.Forms.MenuItem();
+			this.mnuMenu = new System.Windows.Forms.MenuItem();
 			this.mnuAbout = new System.Windows.Forms.MenuItem();
 			this.mnuHelp = new System.Windows.Forms.MenuItem();
 			this.mnuSound = new System.Windows.Forms.MenuItem();
@@ -30,15 +30,15 @@ namespace Laughing_Coin_Flip
 			// mainMenu1
 			// 
 			this.mainMenu1.MenuItems.Add(this.mnuFlip);
-			this.mainMenu1.MenuItems.Add(this.About);
+			this.mainMenu1.MenuItems.Add(this.mnuMenu);
 			// 
-			// About
+			// mnuMenu
 			// 
-			this.About.MenuItems.Add(this.mnuAbout);
-			this.About.MenuItems.Add(this.mnuHelp);
-			this.About.MenuItems.Add(this.mnuSound);
-			this.About.MenuItems.Add(this.mnuExit);
-			this.About.Text = "Menu";
+			this.mnuMenu.MenuItems.Add(this.mnuAbout);
+			this.mnuMenu.MenuItems.Add(this.mnuHelp);
+			this.mnuMenu.MenuItems.Add(this.mnuSound);
+			this.mnuMenu.MenuItems.Add(this.mnuExit);
+			this.mnuMenu.Text = "Menu";
 			// 
 			// mnuAbout
 			// 
@@ -104,7 +104,7 @@ namespace Laughing_Coin_Flip
 
 		private System.Windows.Forms.MainMenu mainMenu1;
 		internal System.Windows.Forms.PictureBox picCoin;
-		private System.Windows.Forms.MenuItem About;
+		private System.Windows.Forms.MenuItem mnuMenu;
 		private System.Windows.Forms.MenuItem mnuAbout;
 		private System.Windows.Forms.MenuItem mnuSound;
 		private System.Windows.Forms.MenuItem mnuSoundOn;
