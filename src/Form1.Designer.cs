@@ -43,7 +43,7 @@ namespace Laughing_Coin_Flip
 			// mnuAbout
 			// 
 			this.mnuAbout.Text = "About";
-			this.mnuAbout.Click += new System.EventHandler(this.menuAbout_Click);
+			this.mnuAbout.Click += new System.EventHandler(this.mnuAbout_Click);
 			// 
 			// mnuHelp
 			// 

@@ -171,7 +171,7 @@ namespace Laughing_Coin_Flip
 			this.Close();
 		}
 
-		private void menuAbout_Click(object sender, EventArgs e)
+		private void mnuAbout_Click(object sender, EventArgs e)
 		{
 			frmAbout f = new frmAbout();
 			f.ShowDialog();
