@@ -241,7 +241,7 @@ namespace Laughing_Coin_Flip
 		{
             fTimer = new Timer();
             fThrowTimer = new Timer();
-            fTimer.Tick += new EventHandler(timer1_Tick);
+            fTimer.Tick += new EventHandler(fTimer_Tick);
             fThrowTimer.Tick += new EventHandler(throwTimer_Tick);
             fThrowTimer.Interval = 50;
             bStopNext = false;
@@ -367,7 +367,7 @@ namespace Laughing_Coin_Flip
 			Refresh();
         }
 
-		private void timer1_Tick(Object sender, EventArgs e)
+		private void fTimer_Tick(Object sender, EventArgs e)
 		{
 			//If No Loop (Always Play Until Stop Animation)
 			if (loopCount == -1)
