@@ -8,12 +8,12 @@ using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using Xunit;
 
-// The jobs share one window system and one Settings.xml.
+// The tests share one window system and one Settings.xml.
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 namespace Laughing_Coin_Flip.Tests
 {
-	public class JobTests
+	public class LaughingCoinFlipTests
 	{
 		static readonly string settingsFile = Path.Combine(Path.GetDirectoryName(new Uri(typeof(Form1).Assembly.CodeBase).LocalPath), "Settings.xml");
 
