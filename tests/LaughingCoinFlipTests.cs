@@ -232,18 +232,19 @@ namespace Laughing_Coin_Flip.Tests
 		{
 			Form1 form = null;
 			bool forced = false;
+			Timer guard = new Timer();
 			WhenOpen<Form1>(f =>
 			{
 				form = f;
 				Field<MenuItem>(f, "mnuExit").PerformClick();
 				// Ends the loop that Exit failed to end, so that the test fails and does not hang.
-				Timer guard = new Timer();
 				guard.Interval = 5000;
 				guard.Tick += delegate { guard.Enabled = false; forced = true; Application.ExitThread(); };
 				guard.Enabled = true;
 			});
 			// Program.Main returns once its window has closed.
 			typeof(Form1).Assembly.EntryPoint.Invoke(null, null);
+			guard.Enabled = false;
 
 			Assert.False(forced);
 			Assert.True(form.IsDisposed);
